@@ -255,7 +255,7 @@ namespace CnC95MPLauncher
 			// Runs cnc95.exe with -LAN when it exists in the program folder, otherwise cncnet5.exe
 			// with the same argument.
 			try { Process.Start(Program.path+(File.Exists(Program.path+"cnc95.exe") ? "cnc95.exe" : "cncnet5.exe"),"-LAN"); }
-			catch (Exception ex) { MessageBox.Show(ex.Message+" cncnet5.exe"); }
+			catch (Exception ex) { MessageBox.Show(ex.Message+(File.Exists(Program.path+"cnc95.exe") ? " cnc95.exe" : " cncnet5.exe")); }
 			Application.Exit();
 		}
 

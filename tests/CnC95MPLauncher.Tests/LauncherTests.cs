@@ -41,9 +41,10 @@ namespace CnC95MPLauncher.Tests
 		// Runs Program.Main on a thread of its own, as the launcher starts, and waits for its window.
 		static Thread Start(out LauncherForm form)
 		{
+			LauncherForm[] before = Application.OpenForms.OfType<LauncherForm>().ToArray();
 			Thread main = new Thread(() => typeof(Program).Assembly.EntryPoint.Invoke(null, null)) { IsBackground = true };
 			main.Start();
-			form = WaitFor(() => Application.OpenForms.OfType<LauncherForm>().FirstOrDefault(f => f.IsHandleCreated));
+			form = WaitFor(() => Application.OpenForms.OfType<LauncherForm>().FirstOrDefault(f => f.IsHandleCreated && !before.Contains(f)));
 			return main;
 		}
 
@@ -112,18 +113,24 @@ namespace CnC95MPLauncher.Tests
 			}
 		}
 
-		[Fact]
-		public void MissingProgramShowsTheErrorBoxThenExits()
+		[Theory]
+		[InlineData("MapEditor1Button", "XCC Editor.exe")]
+		[InlineData("SkirmishButton", "cnc95.exe", "cnc95.exe")]
+		public void ProgramThatCannotStartShowsTheErrorBoxThenExits(string tile, string file, string broken = null)
 		{
-			Folder();
+			string dir = Folder();
+			if (broken != null) File.WriteAllText(Path.Combine(dir, broken), "not a program");
 			Thread main = Start(out LauncherForm form);
-			Click(form, "MapEditor1Button");
+			Click(form, tile);
 			Form box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is LauncherForm)));
-			// Mono keeps the box's message in this field.
-			Assert.EndsWith(" XCC Editor.exe", (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-			Assert.True(main.IsAlive);
+			// Mono keeps the box's message in this field. The box is closed before any assertion, so
+			// that a failure leaves no modal box behind.
+			string message = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+			bool waited = main.IsAlive;
 			box.Invoke((Action)box.Close);
 			Assert.True(main.Join(30000));
+			Assert.True(waited);
+			Assert.EndsWith(" " + file, message);
 		}
 	}
 }
