@@ -114,12 +114,12 @@ namespace CnC95MPLauncher.Tests
 		}
 
 		[Theory]
-		[InlineData("MapEditor1Button", "XCC Editor.exe")]
-		[InlineData("SkirmishButton", "cnc95.exe", "cnc95.exe")]
-		public void ProgramThatCannotStartShowsTheErrorBoxThenExits(string tile, string file, string broken = null)
+		[InlineData("MapEditor1Button", "XCC Editor.exe", false)]
+		[InlineData("SkirmishButton", "cnc95.exe", true)]
+		public void ProgramThatCannotStartShowsTheErrorBoxThenExits(string tile, string file, bool broken)
 		{
 			string dir = Folder();
-			if (broken != null) File.WriteAllText(Path.Combine(dir, broken), "not a program");
+			if (broken) File.WriteAllText(Path.Combine(dir, file), "not a program");
 			Thread main = Start(out LauncherForm form);
 			Click(form, tile);
 			Form box = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is LauncherForm)));
