@@ -343,9 +343,9 @@ namespace BrareTro.Forms
 			{
 				if (IsSizeable)
 				{
-				// LParam carries screen coordinates, X in the low word and Y in the high word.
+				// LParam carries signed screen coordinates, X in the low word and Y in the high word.
 				// They are converted to client coordinates before testing.
-				Point p = this.PointToClient(new Point((Int32)(m.LParam.ToInt64() & 0xFFFFL), (Int32)((m.LParam.ToInt64() & 0xFFFF0000L) >> 16)));
+				Point p = this.PointToClient(new Point((Int16)(m.LParam.ToInt64() & 0xFFFFL), (Int16)((m.LParam.ToInt64() & 0xFFFF0000L) >> 16)));
 				// Corners are tested before edges, so a point inside two bands resizes diagonally.
 				// On mirrored layouts the left and right results swap. 17 is HTBOTTOMRIGHT.
 				if (p.X >= this.ClientSize.Width - ResizeBorderSize_ && p.Y >= this.ClientSize.Height - ResizeBorderSize_ && ClientSize.Height >= ResizeBorderSize_)
