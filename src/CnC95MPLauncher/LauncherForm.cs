@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using BrareTro.Forms;
-using CnC95MPLauncher;
 
 namespace CnC95MPLauncher
 {
